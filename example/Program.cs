@@ -113,7 +113,7 @@ public static class Program {
 
 	// each active object: its path, its position and what it shows
 	static void show () {
-		foreach (GameObject g in Engine.scene.Where(o => o.activeInHierarchy).ToList()) {
+		foreach (GameObject g in Engine.scene.Where(o => o.activeInHierarchy)) {
 			string line = path(g.transform) + " " + g.transform.position;
 			Text text = g.GetComponent<Text>();
 			Button button = g.GetComponent<Button>();

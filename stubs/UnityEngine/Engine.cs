@@ -27,7 +27,7 @@ namespace UnityEngine {
 				}
 			Dictionary<Collider2D, Vector3> bodies = live<Collider2D>().Where(c => c.GetComponent<Rigidbody2D>() != null).ToDictionary(c => c, c => c.transform.position);
 			foreach (string method in new[] { "FixedUpdate", "Update" })
-				foreach (MonoBehaviour b in live<MonoBehaviour>().Where(b => b.started).ToList())
+				foreach (MonoBehaviour b in live<MonoBehaviour>().Where(b => b.started))
 					if (b.isActiveAndEnabled)
 						call(b, method);
 			foreach (AudioSource source in live<AudioSource>())
@@ -39,7 +39,7 @@ namespace UnityEngine {
 			Input.endFrame();
 		}
 
-		static IEnumerable<T> live<T> () where T : Behaviour {
+		static List<T> live<T> () where T : Behaviour {
 			return scene.SelectMany(g => g.components.OfType<T>()).Where(c => c.isActiveAndEnabled).ToList();
 		}
 
@@ -57,7 +57,7 @@ namespace UnityEngine {
 		// a body that starts to overlap a trigger tells both; one that runs into a solid collider goes back to where it stood
 		static void overlaps (Dictionary<Collider2D, Vector3> bodies) {
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
-			List<Collider2D> colliders = live<Collider2D>().ToList();
+			List<Collider2D> colliders = live<Collider2D>();
 			foreach (Collider2D body in bodies.Keys)
 				foreach (Collider2D other in colliders) {
 					if (other.gameObject == body.gameObject || !other.isActiveAndEnabled || !body.isActiveAndEnabled || !overlap(body, other))
