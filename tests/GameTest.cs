@@ -21,10 +21,9 @@ public abstract class GameTest {
 			Program.command(command);
 	}
 
-	protected static GameObject startLevel (int level) {
+	protected static void startLevel (int level) {
 		Program.makeScene();
 		run("click Play", "click level" + level + "button");
-		return GameObject.Find("Level");
 	}
 
 	protected static T find<T> (string name) { return GameObject.Find(name).GetComponent<T>(); }
