@@ -19,6 +19,10 @@ public class ScriptTests : GameTest {
 		Assert.InRange(timer.getElapsedTime() - beforePause, 100, 299);
 		timer.restart();
 		Assert.InRange(timer.getElapsedTime(), 0, 99);
+		timer.pause();
+		timer.restart();
+		Thread.Sleep(100);
+		Assert.InRange(timer.getElapsedTime(), 100, 299);
 	}
 
 	[Fact]

@@ -52,6 +52,7 @@ public class SimpleTimer
 	{
 		StartTime = System.DateTime.Now;
 		pausedTime = 0;
+		paused = false;
 		running = true;
 	}
 
