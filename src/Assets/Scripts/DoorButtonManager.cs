@@ -15,7 +15,7 @@ public class DoorButtonManager : MonoBehaviour {
 		if (whichLevel == 1) {
 			doors = 1;
 			buttons = 1;
-			InstaDoBu(buttons, doors);
+			instantiateDoorsAndButtons(buttons, doors);
 			Doors[0].transform.position = new Vector3(2f, -2.3f, 0);
 			
 			Buttons[0].transform.position = new Vector3(-6f, -2f, 0);
@@ -26,7 +26,7 @@ public class DoorButtonManager : MonoBehaviour {
 		else if (whichLevel == 2) {
 			buttons = 2;
 			doors = 4;
-			InstaDoBu(buttons, doors);
+			instantiateDoorsAndButtons(buttons, doors);
 			Doors[0].transform.position = new Vector3(-2f, 3.4f, 0);
 			Buttons[0].transform.position = new Vector3(-3, -2f, 0);
 			Doors[1].transform.position = new Vector3(1f, -2.3f, 0);
@@ -45,7 +45,7 @@ public class DoorButtonManager : MonoBehaviour {
 		else if (whichLevel == 3) {
 			doors = 7;
 			buttons = 3;
-			InstaDoBu(buttons, doors);
+			instantiateDoorsAndButtons(buttons, doors);
 			Doors[0].transform.position = new Vector3(-3.4f, -2.3f, 0);
 			Doors[1].transform.position = new Vector3(4, -5, 0);
 			Doors[2].transform.position = new Vector3(4, 0.4f, 0);
@@ -73,7 +73,7 @@ public class DoorButtonManager : MonoBehaviour {
 		else if (whichLevel == 4) {
 			doors = 9;
 			buttons = 3;
-			InstaDoBu(buttons, doors);
+			instantiateDoorsAndButtons(buttons, doors);
 			Doors[0].transform.position = new Vector3(-9f, 2, 0);
 			Doors[1].transform.position = new Vector3(-6.2f, 0, 0);
 			Doors[2].transform.position = new Vector3(0, -5f, 0);
@@ -100,7 +100,7 @@ public class DoorButtonManager : MonoBehaviour {
 		}
 	}
 
-	private void InstaDoBu(int buttons, int doors) {
+	private void instantiateDoorsAndButtons(int buttons, int doors) {
 		Doors = new GameObject[doors];
 		Buttons = new GameObject[buttons];
 		while (doors > 0) {
