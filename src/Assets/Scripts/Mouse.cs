@@ -63,8 +63,7 @@ public class Mouse : MonoBehaviour {
 
 	private Vector3 getDistanceToLastWaved(){
 		Vector3 mousePosition = transform.position;
-		Vector3 lastWavedPosition = lastWaved;
-		Vector3 direction = lastWavedPosition - mousePosition;
+		Vector3 direction = lastWaved - mousePosition;
 		return direction;
 	}
 
