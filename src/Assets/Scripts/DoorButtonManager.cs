@@ -7,7 +7,7 @@ public class DoorButtonManager : MonoBehaviour {
 	private int buttons;
 	private int doors;
 
-	void start () {
+	void Start () {
 	
 	}
 	
